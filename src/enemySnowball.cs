@@ -1,0 +1,43 @@
+using UnityEngine;
+
+public class enemySnowball : MonoBehaviour {
+	
+	public float snowballFlightSpeed;
+	public GameObject snowballCollisionParticle;
+
+	// Use this for initialization
+	void Start () {
+		// Renamed on spawn so collision logs and name checks can identify enemy snowballs.
+		gameObject.name = "EnemySnowBall";
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	// Moves a fixed distance per frame rather than per second, so flight speed depends on the
+	// frame rate.
+	transform.Translate(new Vector3(0,0, snowballFlightSpeed));
+	}
+	
+	  void OnCollisionEnter(Collision other) {
+	  if (other.gameObject.tag != "Enemy") {
+		SnowBallExplodes();
+		Debug.Log("snowball collided with " +  other.gameObject.name);}
+	  
+	  if (other.gameObject.tag != "Lenzo_GO") { 
+         SnowBallExplodes();
+	  
+	  GameController.instance.audioController.SFX_PlaySnowballHitSound();
+	  Destroy(other.gameObject);
+		Debug.Log("snowball collided with " +  other.gameObject.name);
+		}
+	  
+	  
+	  }
+	 
+	/// <summary>
+	/// Spawns the hit particle at the ball's position, then removes the ball.
+	/// </summary>
+	public void SnowBallExplodes() {
+		Instantiate(snowballCollisionParticle, gameObject.transform.position, Quaternion.identity);
+		Destroy(gameObject);}
+}
