@@ -25,7 +25,7 @@ public class EnemyAI : MonoBehaviour {
 	public bool enemyIsDead;
 	public AudioSource SFX_lenzoPunchsource;
 	public AudioClip SFX_lenzoPunchSFXClip;
-	public bool movementStateActive = true;
+	public bool movementStateActive = false;
 	public GameObject deathParticle;
 	
 	// Use this for initialization
@@ -125,8 +125,6 @@ public class EnemyAI : MonoBehaviour {
 	{
 	if(sitInTheSamespot == false)
 		{
-		// New choices are made only while movementStateActive is false. It starts true and nothing
-		// shown sets it false before a choice, so the enemy does not roam until it is cleared.
 		if(movementStateActive == false)
 			{
 			AssigningMovementDirection = true;

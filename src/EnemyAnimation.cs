@@ -127,6 +127,7 @@ public class EnemyAnimation : MonoBehaviour {
 	
 	public void PlayDeathAnimation()
 	{
+	enemyIsDead = true;
 	if(currentEnemyType == EnemyType.Ghost)
 		{
 		animation.CrossFade(ghostDeathAnimation);

@@ -100,6 +100,7 @@ public class EnemySnowballerAnimation : MonoBehaviour
 	
 	public void PlayDeathAnimation ()
 	{
+		enemyIsDead = true;
 		if (currentEnemyType == EnemyType.Ghost) {
 			animation.Play (snowBallerDeathAnimation, PlayMode.StopAll);
 			

@@ -59,7 +59,7 @@ public class TwoDEnemy : MonoBehaviour
 	
 	void UpdateMovementDirection ()
 	{
-		transform.Translate (new Vector3 (currentmovementSpeed, 0, 0) * Time.deltaTime);
+		transform.Translate (new Vector3 (currentmovementSpeed, 0, 0) * Time.deltaTime, Space.World);
 		enemyAnimationController.PlayMoveAnimation ();
 	}
 	

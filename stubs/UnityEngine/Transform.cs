@@ -3,6 +3,12 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
+	public enum Space
+	{
+		World,
+		Self
+	}
+
 	public class Transform : Component
 	{
 		public Vector3 localPosition;
@@ -73,7 +79,12 @@ namespace UnityEngine
 		/// </summary>
 		public void Translate (Vector3 translation)
 		{
-			position = position + rotation * translation;
+			Translate (translation, Space.Self);
+		}
+
+		public void Translate (Vector3 translation, Space relativeTo)
+		{
+			position = position + (relativeTo == Space.Self ? rotation * translation : translation);
 		}
 
 		public void Rotate (float xAngle, float yAngle, float zAngle)
