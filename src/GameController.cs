@@ -203,6 +203,10 @@ public class GameController : MonoBehaviour
 			CheckIfVisitedLevelThree ();
 			
 		}
+		if (level2 || level3) {
+			GetUnlockPanelObjects ();
+			EvaluateUnlockedCharacters ();
+		}
 		if (!sideScrollingLevel) {
 		}
 		
@@ -251,6 +255,11 @@ public class GameController : MonoBehaviour
 			}
 		}
 		
+		//slide the costume unlock panel in while it shows, and back out after
+		if (unlockPanel != null) {
+			float panelTargetX = ShowUnlockPanel ? endingX : startingX;
+			unlockPanel.transform.localPosition = new Vector3 (Mathf.Lerp (unlockPanel.transform.localPosition.x, panelTargetX, timeToMove * Time.deltaTime), unlockPanel.transform.localPosition.y, unlockPanel.transform.localPosition.z);
+		}
 		
 	}
 	
@@ -301,11 +310,10 @@ public class GameController : MonoBehaviour
 	{
 		
 		if (Seconds < 10) {
-			// Seconds under ten get a leading zero, so 2 and 5 show as 2:05; the minutes shown
-			// come from the field, not the argument.
-			timerTextLabel.text = minutes.ToString () + ":0" + Seconds.ToString ();
+			// Seconds under ten get a leading zero, so 2 and 5 show as 2:05.
+			timerTextLabel.text = Minutes.ToString () + ":0" + Seconds.ToString ();
 		} else {
-			timerTextLabel.text = minutes.ToString () + ":" + Seconds.ToString ();
+			timerTextLabel.text = Minutes.ToString () + ":" + Seconds.ToString ();
 		}
 		
 	}
@@ -321,8 +329,8 @@ public class GameController : MonoBehaviour
 				LenzoCostumeHeadIcon.SetActive (GamePaused);
 			}
 			
-			// Resume returns both time steps to 1.
-			Time.fixedDeltaTime = 1f;
+			// Resume returns time to full speed and physics to its default step.
+			Time.fixedDeltaTime = 0.02f;
 			Time.timeScale = 1f;
 			
 			
