@@ -34,33 +34,33 @@ public class AudioController : MonoBehaviour {
 	
 	
 	public void Music_PlayMainMenuMusictheme(){
-	
+	mainMenuthemeAudiosource.Play();
 	}
 	
 	
 	public void Music_PlayLevel1Musictheme(){
-	
+	level1MusicAudiosource.Play();
 	}
 	
 	public void Music_PlayLevel2Musictheme(){
-	
+	level2MusicAudiosource.Play();
 	}
 	
 	public void Music_PlayLevel3Musictheme(){
-	
+	level3MusicAudiosource.Play();
 	}
 	
 	
 	public void SFX_PlayLenzoHitsEnemy(){
-	
+	attackAudioSource.Play();
 	}
 	
 	public void SFX_PlayEnemyHitsLenzo(){
-	
+	lenzoHurtAudioSource.Play();
 	}
 	
 	public void SFX_PlayLenzoCollectedCandy(){
-	
+	SFX_PlayCandyEaten();
 	}
 	/// <summary>
 	/// Plays only when a clip is assigned; an unassigned source still throws here because the

@@ -30,8 +30,7 @@ CloseUI MinigameEnd;
 	
 	public virtual void InitMinigame() {
 	
-	// Throws if SetDelegates has not run yet, for example when a subclass's own Start hides this
-	// one.
+	// Throws if SetDelegates has not run yet; a subclass with its own Start must call it.
 	initalPromptCall(promptToShow);
 	}
 	

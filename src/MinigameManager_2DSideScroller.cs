@@ -1,14 +1,14 @@
 using UnityEngine;
 
 /// <summary>
-/// Inherits the prompt and exit delegates from minigameBase. Its own empty Start hides the base
-/// Start, so SetDelegates does not run for this class.
+/// Inherits the prompt and exit delegates from minigameBase. Its own Start hides the base Start, so
+/// it sets the delegates itself.
 /// </summary>
 public class MinigameManager_2DSideScroller : minigameBase {
 
 	// Use this for initialization
 	void Start () {
-	
+	SetDelegates();
 	}
 	
 	// Update is called once per frame
