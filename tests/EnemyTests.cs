@@ -64,4 +64,76 @@ public class EnemyTests : GameTest
 		Frames (1f);
 		Assert.True (enemy.transform.position.x < turnedAt - (pauses ? 0f : 1f));
 	}
+
+	[Fact]
+	public void AnArenaEnemyChasesThrowsAndDiesToASnowball ()
+	{
+		EnemyAI enemy = Snowballer (new Vector3 (0f, 0f, 0f));
+		GameObject exit = game.ArenaExitTrigger = new GameObject ("ArenaExitTrigger");
+		EnemySnowballerAnimation thrower = enemy.animationController;
+		thrower.snowBalltimeThreshold = 3f;
+		thrower.enemySnowball = Engine.Prefab (new GameObject ("EnemySnowballPrefab"));
+		thrower.enemySnowball.tag = "Thrown";
+		thrower.enemySnowball.AddComponent<enemySnowball> ();
+		UISprite icon = thrower.snowBallsicon.snowBallIconImage;
+		lenzo.transform.position = new Vector3 (0f, 0f, 10f);
+		Frames (0.1f);
+		Assert.Equal ("Enemies: 1", game.enemyCountLabel.text);
+		Enter (enemy, lenzo);
+		Frames (1f);
+		Assert.InRange (enemy.transform.position.z, 2.5f, 3.5f);
+		lenzo.transform.position = enemy.transform.position + new Vector3 (0f, 0f, 0.5f);
+		Frames (2f);
+		Assert.Single (GameObject.FindGameObjectsWithTag ("Thrown"));
+		Assert.Equal (0.5f, icon.alpha);
+		Enter (enemy, lenzo, "OnTriggerExit");
+		Assert.Null (enemy.targetObject);
+		Frames (1.5f);
+		Assert.Equal (1f, icon.alpha);
+		snowball ball = Add<snowball> ("SnowBall");
+		ball.snowballCollisionParticle = Engine.Prefab (new GameObject ("Puff"));
+		Hit (enemy, ball.gameObject);
+		Frames (0.1f);
+		Assert.True (ball == null && thrower.enemyIsDead);
+		Assert.NotNull (GameObject.Find ("Puff(Clone)"));
+		Assert.Equal ("Enemies: 0", game.enemyCountLabel.text);
+		Assert.True (exit.activeSelf);
+	}
+
+	[Theory]
+	[InlineData (EnemyAnimation.EnemyType.JackOlantern, "attack", "die")]
+	[InlineData (EnemyAnimation.EnemyType.Ghost, "spin_attack", "panic")]
+	public void AMeleeEnemyChasesAttacksAndDiesToAPunch (EnemyAnimation.EnemyType type, string attackClip, string deathClip)
+	{
+		lenzo = new GameObject ("Lenzo_GO");
+		lenzo.transform.position = new Vector3 (0f, 0f, 10f);
+		EnemyEnemySnowballerAI enemy = Add<EnemyEnemySnowballerAI> ("MeleeEnemy");
+		enemy.pursuitMovementSpeed = 3f;
+		enemy.distancethreshold = 1f;
+		enemy.SFX_lenzoPunchsource = enemy.gameObject.AddComponent<AudioSource> ();
+		Animation clips = enemy.gameObject.AddComponent<Animation> ();
+		clips.AddClip (attackClip, 1f);
+		clips.AddClip (deathClip, 1f);
+		EnemyAnimation animator = enemy.animationController = enemy.gameObject.AddComponent<EnemyAnimation> ();
+		animator.currentEnemyType = type;
+		GameObject left = animator.attackCollider = new GameObject ("attackSphere");
+		GameObject right = animator.attackColliderrightPaw = new GameObject ("attackSphere");
+		Frames (0.1f);
+		Enter (enemy, lenzo);
+		Frames (1f);
+		Assert.InRange (enemy.transform.position.z, 2.5f, 3.5f);
+		lenzo.transform.position = enemy.transform.position + new Vector3 (0f, 0f, 0.5f);
+		Frames (0.6f);
+		Assert.Equal ("activeAttackSphere", left.name);
+		Assert.Equal (type == EnemyAnimation.EnemyType.Ghost ? "attackSphere" : "activeAttackSphere", right.name);
+		Enter (enemy, lenzo, "OnTriggerExit");
+		Frames (2.5f);
+		Assert.Equal ("attackSphere", left.name);
+		Enter (enemy, new GameObject ("LenzoPunch"));
+		Frames (0.1f);
+		Assert.True (clips.IsPlaying (deathClip));
+		Assert.False (left.activeSelf || right.activeSelf);
+		Frames (0.5f);
+		Assert.True (enemy == null);
+	}
 }
