@@ -46,11 +46,6 @@ namespace UnityEngine
 		{
 			return a + (b - a) * Mathf.Clamp01 (t);
 		}
-
-		public override string ToString ()
-		{
-			return "(" + x.ToString ("F1") + ", " + y.ToString ("F1") + ", " + z.ToString ("F1") + ")";
-		}
 	}
 
 	public struct Vector2
@@ -185,13 +180,5 @@ namespace UnityEngine
 	public struct Color
 	{
 		public float r, g, b, a;
-
-		public Color (float r, float g, float b, float a)
-		{
-			this.r = r;
-			this.g = g;
-			this.b = b;
-			this.a = a;
-		}
 	}
 }

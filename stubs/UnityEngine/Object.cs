@@ -256,8 +256,6 @@ namespace UnityEngine
 		public Animation animation { get { return gameObject.GetComponent<Animation> (); } }
 
 		public Rigidbody rigidbody { get { return gameObject.rigidbody; } }
-
-		public Renderer renderer { get { return gameObject.renderer; } }
 	}
 
 	public class MonoBehaviour : Component
