@@ -46,11 +46,11 @@ public class TwoDEnemy : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-		// While paused at a redirect sphere or mid-attack the enemy stands still and keeps asking
-		// for an attack, which only fires once the cooldown allows.
+		// While paused at a redirect sphere the enemy stands still and asks for an attack; mid-attack
+		// it stands still and waits for the attack to end.
 		if (!pauseEnemyMovement && !enemyAnimationController.attacking) {
 			UpdateMovementDirection ();
-		} else {
+		} else if (!enemyAnimationController.attacking) {
 			
 			enemyAnimationController.PlayAttackAnimation ();
 			

@@ -58,11 +58,10 @@ public class EnemyTests : GameTest
 		if (pauses) {
 			Frames (0.9f);
 			Assert.Equal (turnedAt, enemy.transform.position.x);
-			// It goes on attacking in place while it walks back.
-			Frames (2f);
+			Frames (1.1f);
 		}
 		Frames (1f);
-		Assert.True (enemy.transform.position.x < turnedAt - (pauses ? 0f : 1f));
+		Assert.True (enemy.transform.position.x < turnedAt - 1f);
 	}
 
 	[Fact]
