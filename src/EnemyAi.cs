@@ -102,7 +102,7 @@ public class EnemyAI : MonoBehaviour {
 				if(isMovingToStartingPoint)
 					{
 					this.transform.eulerAngles = new Vector3(initialTransformRotation.x, initialTransformRotation.y, initialTransformRotation.z);
-					sitInTheSamespot = false;
+					ResetMovementVariables();
 					}	
 				}
 			else

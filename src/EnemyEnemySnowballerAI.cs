@@ -85,7 +85,7 @@ public class EnemyEnemySnowballerAI : MonoBehaviour {
 				if(isMovingToStartingPoint)
 					{
 					this.transform.eulerAngles = new Vector3(initialTransformRotation.x, initialTransformRotation.y, initialTransformRotation.z);
-					sitInTheSamespot = false;
+					ResetMovementVariables();
 					}	
 				}
 			else
@@ -202,9 +202,7 @@ void SetNewTarget()
 					}
 			}
 	
-		// This check is not gated on being alive, so repeat hits restart the death, but the sound
-		// plays only once.
-		if(other.gameObject.name == "LenzoPunch")
+		if(other.gameObject.name == "LenzoPunch" && enemyIsDead == false)
 			{
 			if(enemyIsDead == false)
 				{
@@ -242,7 +240,7 @@ void OnTriggerExit(Collider other)
 	
 		void OnCollisionEnter(Collision other)
 	{
-				if(other.gameObject.name == "LenzoPunch")
+				if(other.gameObject.name == "LenzoPunch" && enemyIsDead == false)
 					{
 					if(enemyIsDead == false)
 						{

@@ -29,6 +29,7 @@ public class MinigameUnlockmanager : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
+		GetScale();
 		// On first run keyTotal is created as zero and no unlock check runs, so no jingle plays.
 		if(PlayerPrefs.HasKey("keyTotal")){
 			CheckForUnlockedMinigames();
@@ -36,7 +37,6 @@ public class MinigameUnlockmanager : MonoBehaviour {
 		else{
 		PlayerPrefs.SetInt("keyTotal",0);}
 	
-		GetScale();
 	
 	}
 	

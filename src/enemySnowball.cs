@@ -13,9 +13,7 @@ public class enemySnowball : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-	// Moves a fixed distance per frame rather than per second, so flight speed depends on the
-	// frame rate.
-	transform.Translate(new Vector3(0,0, snowballFlightSpeed));
+	transform.Translate(new Vector3(0,0, snowballFlightSpeed) * Time.deltaTime);
 	}
 	
 	  void OnCollisionEnter(Collision other) {

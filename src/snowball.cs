@@ -13,8 +13,7 @@ public class snowball : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-	// The step is per frame, not scaled by deltaTime, so speed varies with frame rate.
-	transform.Translate(new Vector3(0,0, snowballFlightSpeed));
+	transform.Translate(new Vector3(0,0, snowballFlightSpeed) * Time.deltaTime);
 	}
 	
 	  void OnCollisionEnter(Collision other) {

@@ -37,6 +37,32 @@ public class EnemyTests : GameTest
 		Assert.True (farthest > 1f);
 	}
 
+	[Fact]
+	public void AMeleeEnemyThatWentHomeStillSitsAtTheSpotsItRoamsTo ()
+	{
+		EnemyEnemySnowballerAI enemy = Add<EnemyEnemySnowballerAI> ("MeleeEnemy");
+		Vector3 home = enemy.transform.position = new Vector3 (20f, 0f, 20f);
+		enemy.roamingMovementSpeed = 3f;
+		enemy.movementRadius = 5f;
+		enemy.distancethreshold = 1f;
+		enemy.gameObject.AddComponent<Animation> ();
+		enemy.animationController = enemy.gameObject.AddComponent<EnemyAnimation> ();
+		bool wentHome = false;
+		int sits = 0;
+		float still = 0f;
+		for (int i = 0; i < 10000; i++) {
+			Vector3 before = enemy.transform.position;
+			Engine.Frame (0.02f);
+			Vector3 now = enemy.transform.position;
+			wentHome |= Vector3.Distance (enemy.targetPositionvector, home) == 0f && Vector3.Distance (now, home) <= 1f;
+			still = Vector3.Distance (before, now) == 0f ? still + 0.02f : 0f;
+			if (wentHome && still >= 4f && still < 4.02f && Vector3.Distance (now, enemy.targetPositionvector) <= 1f && Vector3.Distance (now, home) > 1f) {
+				sits++;
+			}
+		}
+		Assert.NotEqual (0, sits);
+	}
+
 	[Theory]
 	[InlineData (false)]
 	[InlineData (true)]

@@ -10,7 +10,7 @@ public class MinigameTests : GameTest
 		Game ();
 		snowball ball = Add<snowball> ("Ball");
 		enemySnowball enemyBall = Add<enemySnowball> ("EnemyBall");
-		ball.snowballFlightSpeed = enemyBall.snowballFlightSpeed = 0.5f;
+		ball.snowballFlightSpeed = enemyBall.snowballFlightSpeed = 25f;
 		ball.transform.localEulerAngles = enemyBall.transform.localEulerAngles = new Vector3 (0f, 90f, 0f);
 		enemyBall.snowballCollisionParticle = Engine.Prefab (new GameObject ("Puff"));
 		Frames (0.04f);
@@ -18,6 +18,8 @@ public class MinigameTests : GameTest
 		Assert.Equal ("EnemySnowBall", enemyBall.gameObject.name);
 		Assert.InRange (ball.transform.position.x, 0.99f, 1.01f);
 		Assert.InRange (enemyBall.transform.position.x, 0.99f, 1.01f);
+		Engine.Frame (0.04f);
+		Assert.InRange (ball.transform.position.x, 1.99f, 2.01f);
 		Hit (enemyBall, new GameObject ("Wall"));
 		Engine.Frame (0.02f);
 		Assert.True (enemyBall == null);
