@@ -270,8 +270,12 @@ public class EnemyAI : MonoBehaviour {
 				{
 				SFX_lenzoPunchsource.Play();
 				}
+			else
+				{
+				return;
+				}
 			// The enemy is removed from the list before the count is checked, so the check sees
-			// the new total. Further hits call Remove again.
+			// the new total.
 			GameController.instance.snowBallerList.Remove(this);
 			GameController.instance.EvaluateEnemyCount();
 			enemyIsDead = true;

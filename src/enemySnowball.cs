@@ -21,7 +21,7 @@ public class enemySnowball : MonoBehaviour {
 		SnowBallExplodes();
 		Debug.Log("snowball collided with " +  other.gameObject.name);}
 	  
-	  if (other.gameObject.tag != "Lenzo_GO") { 
+	  if (other.gameObject.tag == "Lenzo_GO") { 
          SnowBallExplodes();
 	  
 	  GameController.instance.audioController.SFX_PlaySnowballHitSound();

@@ -20,10 +20,17 @@ public class MinigameTests : GameTest
 		Assert.InRange (enemyBall.transform.position.x, 0.99f, 1.01f);
 		Engine.Frame (0.04f);
 		Assert.InRange (ball.transform.position.x, 1.99f, 2.01f);
-		Hit (enemyBall, new GameObject ("Wall"));
+		GameObject wall = new GameObject ("Wall");
+		Hit (enemyBall, wall);
 		Engine.Frame (0.02f);
-		Assert.True (enemyBall == null);
+		Assert.True (enemyBall == null && wall != null);
 		Assert.NotNull (GameObject.Find ("Puff(Clone)"));
+		Assert.False (game.audioController.SFX_SnowballHit.isPlaying);
+		enemyBall = Add<enemySnowball> ("EnemyBall");
+		enemyBall.snowballCollisionParticle = Engine.Prefab (new GameObject ("Puff"));
+		GameObject player = new GameObject ("Lenzo_GO");
+		player.tag = "Lenzo_GO";
+		Hit (enemyBall, player);
 		Assert.True (game.audioController.SFX_SnowballHit.isPlaying);
 	}
 
