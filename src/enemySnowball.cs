@@ -17,7 +17,7 @@ public class enemySnowball : MonoBehaviour {
 	}
 	
 	  void OnCollisionEnter(Collision other) {
-	  if (other.gameObject.tag != "Enemy") {
+	  if (other.gameObject.tag != "Enemy" && other.gameObject.tag != "Lenzo_GO") {
 		SnowBallExplodes();
 		Debug.Log("snowball collided with " +  other.gameObject.name);}
 	  
