@@ -12,7 +12,9 @@ public class MinigameTests : GameTest
 		enemySnowball enemyBall = Add<enemySnowball> ("EnemyBall");
 		ball.snowballFlightSpeed = enemyBall.snowballFlightSpeed = 25f;
 		ball.transform.localEulerAngles = enemyBall.transform.localEulerAngles = new Vector3 (0f, 90f, 0f);
-		enemyBall.snowballCollisionParticle = Engine.Prefab (new GameObject ("Puff"));
+		GameObject puff = new GameObject ("Puff");
+		puff.tag = "Puff";
+		enemyBall.snowballCollisionParticle = Engine.Prefab (puff);
 		Frames (0.04f);
 		Assert.Equal ("SnowBall", ball.gameObject.name);
 		Assert.Equal ("EnemySnowBall", enemyBall.gameObject.name);
@@ -24,14 +26,15 @@ public class MinigameTests : GameTest
 		Hit (enemyBall, wall);
 		Engine.Frame (0.02f);
 		Assert.True (enemyBall == null && wall != null);
-		Assert.NotNull (GameObject.Find ("Puff(Clone)"));
+		Assert.Single (GameObject.FindGameObjectsWithTag ("Puff"));
 		Assert.False (game.audioController.SFX_SnowballHit.isPlaying);
 		enemyBall = Add<enemySnowball> ("EnemyBall");
-		enemyBall.snowballCollisionParticle = Engine.Prefab (new GameObject ("Puff"));
+		enemyBall.snowballCollisionParticle = puff;
 		GameObject player = new GameObject ("Lenzo_GO");
 		player.tag = "Lenzo_GO";
 		Hit (enemyBall, player);
 		Assert.True (game.audioController.SFX_SnowballHit.isPlaying);
+		Assert.Equal (2, GameObject.FindGameObjectsWithTag ("Puff").Length);
 	}
 
 	[Fact]
