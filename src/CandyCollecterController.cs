@@ -29,9 +29,9 @@ public class CandyCollecterController : MonoBehaviour {
 	{
 	
 	// Every slot must hold an object, because an empty entry throws here.
-	for(int zzz=0; zzz < frownFaces.Length; zzz++)
+	for(int i=0; i < frownFaces.Length; i++)
 		{
-		frownFaces[zzz].SetActive(false);
+		frownFaces[i].SetActive(false);
 		}
 	
 	}
@@ -49,9 +49,9 @@ public class CandyCollecterController : MonoBehaviour {
 	
 // Faces are only switched on, never off, so only InitGame clears them. Once the count passes the
 // array length, no further faces appear.
-for(int zzz=0; zzz < frownFaces.Length; zzz++)
+for(int i=0; i < frownFaces.Length; i++)
 		{
-		if(zzz < lostCandyCount){frownFaces[zzz].SetActive(true);}
+		if(i < lostCandyCount){frownFaces[i].SetActive(true);}
 		
 		}
 	}

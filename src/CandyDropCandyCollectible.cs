@@ -22,11 +22,11 @@ public class CandyDropCandyCollectible : MonoBehaviour {
 		int cachedCandyType = Random.Range(0, candyGameObjects.Length);
 		
 	
-		for(int zzz=0; zzz < candyGameObjects.Length; zzz++)
+		for(int i=0; i < candyGameObjects.Length; i++)
 			{
 			
-			if(cachedCandyType != zzz){candyGameObjects[zzz].SetActive(false);}
-			else {candyGameObjects[zzz].SetActive(true);}
+			if(cachedCandyType != i){candyGameObjects[i].SetActive(false);}
+			else {candyGameObjects[i].SetActive(true);}
 			
 			}
 		}
