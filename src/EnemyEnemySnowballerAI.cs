@@ -106,7 +106,7 @@ public class EnemyEnemySnowballerAI : MonoBehaviour {
 	if(sitInTheSamespot == false)
 		{
 		// AssigningMovementDirection is true only inside the switch, so the recursive redraw for
-		// case 4 runs straight through this guard.
+		// case 4 stops at this guard and makes no new choice.
 		if(AssigningMovementDirection == false)
 			{
 			AssigningMovementDirection = true;

@@ -62,7 +62,7 @@ public class MinigameUnlockmanager : MonoBehaviour {
 	int playerKeyAmount = PlayerPrefs.GetInt("keyTotal",0);
 		
 			
-		// The five arrays are read with the same index, so minigameTriggers, playerLocks and
+		// The four arrays are read with the same index, so minigameTriggers, playerLocks and
 		// minimapLock need at least as many entries as unlockThresholds.
 		for(int i = 0; i < unlockThresholds.Length; i++) {
 			if (playerKeyAmount >= unlockThresholds[i] ) {
